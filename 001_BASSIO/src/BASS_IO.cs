@@ -306,6 +306,7 @@ namespace BASS_IO
         EightBits = 1,
         Mono = 2,
         ThreeDee = 4,
+        ThreeD = ThreeDee,
         LeaveVolume = 32,
         NoThread = 128,
         Latency = 256,
@@ -326,7 +327,8 @@ namespace BASS_IO
         Loop = 4,
         ThreeDee = 8,
         Software = 16,
-        Decode = 2097152 // BASS_STREAM_DECODE
+        Decode = 2097152, // BASS_STREAM_DECODE
+        DecodeProgressive = Decode
     }
 
     /// <summary>
