@@ -129,7 +129,7 @@ namespace APP
 			int tmpint = 0;
 			
 			for (int i = 0; i <= files.Length - 1; i++) {
-				string tmpstr1 = files[i].Substring(files[i].LastIndexOf("\\") + 1);
+				string tmpstr1 = files[i].Substring(files[i].LastIndexOfAny(new char[] {'\\', '/'}) + 1);
 				if (tmpstr1.Length == 4 && tmpstr1.IndexOf(".") == -1) {
 					System.IO.FileInfo fi = new System.IO.FileInfo(files[i]);
 					// Integer division by 1000 means a file must be at least 8,001,000 bytes to
@@ -507,7 +507,7 @@ namespace APP
 		{
 			// Only the bare file name is kept, and it becomes the file column value under res. An
 			// existing file of the same name in res is overwritten.
-			string tmpstr = filename.Substring(filename.LastIndexOf("\\")+1);
+			string tmpstr = filename.Substring(filename.LastIndexOfAny(new char[] {'\\', '/'})+1);
 			
 			try {
 				File.Copy(filename, System.Windows.Forms.Application.StartupPath + "\\res\\" + tmpstr, true);

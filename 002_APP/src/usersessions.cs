@@ -55,9 +55,9 @@ namespace APP
 		/// <param name="length"></param>
 		public void import(string filename, string name, string length, string specialtime, string type, string screenflashing, string looplength)
 		{
-			// Keeps the part after the last backslash; with no backslash LastIndexOf gives -1, so
-			// the whole string is kept.
-			string shortname = filename.Substring(filename.LastIndexOf("\\")+1);
+			// Keeps the part after the last backslash or slash; with neither, LastIndexOfAny gives
+			// -1, so the whole string is kept.
+			string shortname = filename.Substring(filename.LastIndexOfAny(new char[] {'\\', '/'})+1);
 			// Overwrites any file of the same name already in res.
 			File.Copy(filename, Application.StartupPath + "\\res\\" + shortname,  true);
 			writeNewName(name, shortname, length, specialtime, type, screenflashing, looplength);

@@ -912,7 +912,6 @@ namespace Reprog
 			this.lblRdoTextSkipIntro.TabIndex = 9;
 			this.lblRdoTextSkipIntro.Tag = "skipintro";
 			// imgRdoTitles
-			this.imgRdoTitles.ColorDepth = System.Windows.Forms.ColorDepth.Depth24Bit;
 			this.imgRdoTitles.ImageSize = new System.Drawing.Size(146, 20);
 			this.imgRdoTitles.TransparentColor = System.Drawing.Color.Transparent;
 			// cboRecordings

@@ -24,16 +24,28 @@ static double now(void)
 	return ts.tv_sec + ts.tv_nsec / 1e9;
 }
 
+char *stub_path(const char *file)
+{
+	char *path = strdup(file);
+	for (char *c = path; *c; c++)
+		if (*c == '\\')
+			*c = '/';
+	return path;
+}
+
 void *stub_open(const char *file, int flags)
 {
 	SF_INFO info;
 	memset(&info, 0, sizeof info);
-	SNDFILE *sf = file ? sf_open(file, SFM_READ, &info) : NULL;
-	if (!sf)
+	char *path = file ? stub_path(file) : NULL;
+	SNDFILE *sf = path ? sf_open(path, SFM_READ, &info) : NULL;
+	if (!sf) {
+		free(path);
 		return NULL;
+	}
 	sf_close(sf);
 	stub_stream *s = calloc(1, sizeof *s);
-	s->path = strdup(file);
+	s->path = path;
 	s->frames = info.frames;
 	s->rate = info.samplerate;
 	s->channels = info.channels;

@@ -16,6 +16,8 @@ typedef struct {
 	int freq, volume, pan;
 } stub_stream;
 
+/* the program joins paths with backslashes: a copy with forward slashes, for libsndfile */
+char *stub_path(const char *file);
 void *stub_open(const char *file, int flags);
 stub_stream *stub_get(void *handle);
 /* whole file as interleaved float frames at 'rate' with 'channels' channels; *frames gets the count */

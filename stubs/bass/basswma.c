@@ -1,6 +1,7 @@
 /* Stand-in for basswma.dll (libbasswma.so). There is no WMA codec here: the encoder writes
  * 16-bit (or 8-bit) PCM WAV through libsndfile, and the WMA loader opens whatever libsndfile
  * reads, into the stream table of libbass.so. */
+#include <stdlib.h>
 #include <string.h>
 #include <sndfile.h>
 #include "bass.h"
@@ -17,7 +18,10 @@ void *BASS_WMA_EncodeOpenFile(int freq, int flags, int bitrate, const char *file
 	info.samplerate = freq;
 	info.channels = (flags & 2) ? 1 : 2;
 	info.format = SF_FORMAT_WAV | ((flags & 1) ? SF_FORMAT_PCM_U8 : SF_FORMAT_PCM_16);
-	return sf_open(filename, SFM_WRITE, &info);
+	char *path = stub_path(filename);
+	SNDFILE *sf = sf_open(path, SFM_WRITE, &info);
+	free(path);
+	return sf;
 }
 
 int BASS_WMA_EncodeWrite(void *handle, const void *buffer, int length)

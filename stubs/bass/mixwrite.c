@@ -33,7 +33,9 @@ int MixWrite_Init(const char *filename, MIXWRITECHAN *channels, int count)
 	info.samplerate = RATE;
 	info.channels = 2;
 	info.format = SF_FORMAT_WAV | SF_FORMAT_PCM_16;
-	out = sf_open(filename, SFM_WRITE, &info);
+	char *path = stub_path(filename);
+	out = sf_open(path, SFM_WRITE, &info);
+	free(path);
 	if (!out)
 		return 0;
 	sf_command(out, SFC_SET_CLIPPING, NULL, SF_TRUE);
