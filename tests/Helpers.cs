@@ -20,6 +20,8 @@ public abstract class ProgramFolder
 
 	protected ProgramFolder()
 	{
+		foreach (Form left in Application.OpenForms.Cast<Form>().ToList())
+			left.Close();
 		if (Directory.Exists(Res))
 			Directory.Delete(Res, true);
 		Directory.CreateDirectory(Res);

@@ -60,6 +60,8 @@ namespace Reprog
 
 		private void flasher_Load(object sender, System.EventArgs e)
 		{
+			// the whole screen, also where no window manager maximizes the window
+			this.Bounds = Screen.PrimaryScreen.Bounds;
 			dtStart = DateTime.Now;
 			setInterval();
 			tmrFlash.Enabled = true;

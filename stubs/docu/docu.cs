@@ -9,6 +9,8 @@ class docu
 	{
 		string page = args.Length > 0 ? args[0] : "";
 		Console.WriteLine("Documentation page: " + page);
-		File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "docu.log"), page + Environment.NewLine);
+		// the program starts it by a path joined with a backslash
+		string folder = Path.GetDirectoryName(typeof(docu).Assembly.Location.Replace('\\', '/'));
+		File.AppendAllText(Path.Combine(folder, "docu.log"), page + Environment.NewLine);
 	}
 }
