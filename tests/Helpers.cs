@@ -127,29 +127,35 @@ public static class Ui
 	}
 
 	/// <summary>
-	/// Hands each modal dialog that opens from now on to the next step, in order.
+	/// Hands each modal dialog that opens from now on to the next step, in order, and keeps
+	/// the text of each. A dialog may open inside a step: the next step is ready for it.
 	/// </summary>
 	public static List<string> OnDialogs(params Action<Form>[] steps)
 	{
 		List<string> seen = new List<string>();
-		Queue<Action<Form>> queue = new Queue<Action<Form>>(steps);
-		HashSet<Form> done = new HashSet<Form>();
+		Next(new Queue<Action<Form>>(steps), seen, new HashSet<Form>());
+		return seen;
+	}
+
+	private static void Next(Queue<Action<Form>> steps, List<string> seen, HashSet<Form> done)
+	{
+		if (steps.Count == 0)
+			return;
 		System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
 		timer.Interval = 100;
 		timer.Tick += delegate
 		{
 			Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && !done.Contains(f));
-			if (top == null || queue.Count == 0)
+			if (top == null)
 				return;
+			timer.Stop();
 			done.Add(top);
 			seen.Add(MessageText(top) ?? top.Text);
-			Action<Form> step = queue.Dequeue();
-			if (queue.Count == 0)
-				timer.Stop();
+			Action<Form> step = steps.Dequeue();
+			Next(steps, seen, done);
 			step(top);
 		};
 		timer.Start();
-		return seen;
 	}
 
 	/// <summary>The text of a message box, null for other forms.</summary>
