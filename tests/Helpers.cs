@@ -20,8 +20,9 @@ public abstract class ProgramFolder
 
 	protected ProgramFolder()
 	{
+		Ui.Reset();
 		foreach (Form left in Application.OpenForms.Cast<Form>().ToList())
-			left.Close();
+			Ui.Close(left);
 		if (Directory.Exists(Res))
 			Directory.Delete(Res, true);
 		Directory.CreateDirectory(Res);
@@ -127,6 +128,17 @@ public static class Ui
 	}
 
 	/// <summary>
+	/// Closes a form once the messages queued for it are handled: the session window disposes
+	/// its image lists while closing, and a label painted after that throws under Mono.
+	/// </summary>
+	public static void Close(Form form)
+	{
+		Pump(0.3);
+		form.Close();
+		Pump(0.1);
+	}
+
+	/// <summary>
 	/// Hands each modal dialog that opens from now on to the next step, in order, and keeps
 	/// the text of each. A dialog may open inside a step: the next step is ready for it.
 	/// </summary>
@@ -137,12 +149,26 @@ public static class Ui
 		return seen;
 	}
 
+	private static List<System.Windows.Forms.Timer> waiting = new List<System.Windows.Forms.Timer>();
+
+	/// <summary>Drops the steps that a test left waiting.</summary>
+	public static void Reset()
+	{
+		foreach (System.Windows.Forms.Timer timer in waiting)
+		{
+			if (timer.Enabled) Console.WriteLine("LEFTOVER");
+			timer.Stop();
+		}
+		waiting.Clear();
+	}
+
 	private static void Next(Queue<Action<Form>> steps, List<string> seen, HashSet<Form> done)
 	{
 		if (steps.Count == 0)
 			return;
 		System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
 		timer.Interval = 100;
+		waiting.Add(timer);
 		timer.Tick += delegate
 		{
 			Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && !done.Contains(f));

@@ -23,10 +23,37 @@ public class MainWindowTests : ProgramFolder
 		lists.Text = "regular";
 		Label row = (Label)panel.Controls.Cast<Control>().First(c => c.Text.StartsWith("Beginner's Session \r\n::ALPHA:: Binaural Tones, Modified Beach"));
 		string description = null, length = null;
-		Ui.OnDialogs(f => { description = Ui.Field<Label>(f, "lblDescription").Text; length = Ui.Field<Label>(f, "lblLength").Text; f.Close(); });
+		Ui.OnDialogs(f => { description = Ui.Field<Label>(f, "lblDescription").Text; length = Ui.Field<Label>(f, "lblLength").Text; Ui.Pump(0.3); f.Close(); });
 		Ui.Raise(row, "OnClick");
 		Assert.Equal("Beginner's Session ::ALPHA:: Binaural Tones, Modified Beach Background.", description);
 		Assert.Equal("00:35:00", length);
-		main.Close();
+		Ui.Close(main);
+	}
+
+	[Fact]
+	public void RowsOfTheChosenModalityAreMarkedAndLightUpTogether()
+	{
+		APP.settings.modality = "3";
+		try
+		{
+			frmMain main = new frmMain();
+			main.Show();
+			Label[] rows = Ui.Field<Panel>(main, "pnlList").Controls.Cast<Label>().ToArray();
+			// regular row 0 has modality "0", row 6 has "3"
+			Label first = rows.First(l => (int)l.Tag == 0 && l.Text == ""), marked = rows.First(l => (int)l.Tag == 6 && l.Text == "");
+			Assert.Equal(0, first.ImageIndex);
+			Assert.Equal(2, marked.ImageIndex);
+			Ui.Raise(marked, "OnMouseEnter");
+			Assert.All(rows.Where(l => (int)l.Tag == 6), l => Assert.Equal(3, l.ImageIndex));
+			Ui.Raise(marked, "OnMouseLeave");
+			Assert.All(rows.Where(l => (int)l.Tag == 6), l => Assert.Equal(2, l.ImageIndex));
+			Ui.Raise(first, "OnMouseEnter");
+			Assert.All(rows.Where(l => (int)l.Tag == 0), l => Assert.Equal(1, l.ImageIndex));
+			Ui.Close(main);
+		}
+		finally
+		{
+			APP.settings.modality = "";
+		}
 	}
 }

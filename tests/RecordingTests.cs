@@ -15,8 +15,10 @@ public class RecordingTests : ProgramFolder
 	private static frmPlay Open(int index, string list)
 	{
 		frmPlay play = new frmPlay(index, list);
+		bool loaded = false;
+		play.Load += delegate { loaded = true; };
 		play.Show();
-		Ui.Pump(0.2);
+		Assert.True(Ui.WaitFor(() => loaded, 10));
 		return play;
 	}
 
@@ -71,7 +73,7 @@ public class RecordingTests : ProgramFolder
 		int rate, channels;
 		Assert.Equal(Wav.Read(input, out rate, out channels), Wav.Read(file, out rate, out channels));
 		Assert.True(TestRecordingPlaysFor(play, 1));
-		play.Close();
+		Ui.Close(play);
 	}
 
 	[Fact]
@@ -88,7 +90,7 @@ public class RecordingTests : ProgramFolder
 		Assert.Equal("Recording Stopped", Status(play));
 		Assert.Single(List(play).Items);
 		Assert.Single(Directory.GetFiles(Res));
-		play.Close();
+		Ui.Close(play);
 	}
 
 	private static void Speak(Form tts, string name, string text)
@@ -119,7 +121,7 @@ public class RecordingTests : ProgramFolder
 		float longer = files.Max(f => Seconds(f)), shorter = files.Min(f => Seconds(f));
 		Assert.True(shorter > 0.3 && longer > 3 * shorter);
 		Assert.True(TestRecordingPlaysFor(play, longer));
-		play.Close();
+		Ui.Close(play);
 	}
 
 	private static Action<Form> Choose(string path)
@@ -170,7 +172,7 @@ public class RecordingTests : ProgramFolder
 		ListBox saved = new ListBox();
 		new recordings().fillList(saved, new string[10]);
 		Assert.Equal(new object[] { "Renamed" }, saved.Items.Cast<object>());
-		play.Close();
+		Ui.Close(play);
 	}
 
 	[Fact]
@@ -196,7 +198,7 @@ public class RecordingTests : ProgramFolder
 		Menu(play, "menuItem6");
 		Assert.Equal(new object[] { "Stand-in input" }, inputs);
 		Assert.Equal(0, settings.recdevice);
-		play.Close();
+		Ui.Close(play);
 	}
 
 	[Fact]
@@ -220,12 +222,12 @@ public class RecordingTests : ProgramFolder
 		Assert.True(listEnabled);
 		Assert.Equal("This feature is only available in the registered version.", said[1]);
 		Assert.True(play.Visible);
-		play.Close();
+		Ui.Close(play);
 
 		play = Open(1, "special");
 		Ui.OnDialogs(f => { listEnabled = Ui.Field<ComboBox>(f, "cboRecordings").Enabled; Ui.Press(f, "Close"); });
 		Menu(play, "menuItem2");
 		Assert.False(listEnabled);
-		play.Close();
+		Ui.Close(play);
 	}
 }

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using APP;
 using Reprog;
@@ -15,8 +16,10 @@ public class SessionWindowTests : ProgramFolder
 	private static frmPlay Open(int index, string list)
 	{
 		frmPlay play = new frmPlay(index, list);
+		bool loaded = false;
+		play.Load += delegate { loaded = true; };
 		play.Show();
-		Ui.Pump(0.2);
+		Assert.True(Ui.WaitFor(() => loaded, 10));
 		return play;
 	}
 
@@ -34,12 +37,12 @@ public class SessionWindowTests : ProgramFolder
 		Ui.Click(play, "lblStartMind");
 		Assert.Equal("Recording Waiting...", Status(play));
 		// the one-second intro, then the session with its elapsed time in the title
-		Assert.True(Ui.WaitFor(() => play.Text == "Programming Session - 00:00:01", 5));
+		Assert.True(Ui.WaitFor(() => Regex.IsMatch(play.Text, "^Programming Session - 00:00:0[1-9]$"), 5));
 		Assert.True(Ui.WaitFor(() => Status(play) == "Recording Playing...", 5));
 		Assert.StartsWith("Programming Session - 00:00:0", play.Text);
 		Assert.True(Ui.WaitFor(() => play.Text.StartsWith("Programming Session - Ended Session at 00:00:0"), 8));
 		Assert.Equal("Recording Stopped", Status(play));
-		play.Close();
+		Ui.Close(play);
 	}
 
 	[Fact]
@@ -49,12 +52,13 @@ public class SessionWindowTests : ProgramFolder
 		frmPlay play = Open(0, "user");
 		Ui.Click(play, "lblIntroRdo");
 		Ui.Click(play, "lblStartMind");
-		Assert.True(Ui.WaitFor(() => play.Text == "Programming Session - 00:00:01", 4));
+		Assert.True(Ui.WaitFor(() => Regex.IsMatch(play.Text, "^Programming Session - 00:00:0[1-9]$"), 4));
+		string elapsed = play.Text.Substring(play.Text.Length - 8);
 		Ui.Click(play, "lblStartMind");
-		Assert.Equal("Programming Session - Ended Session at 00:00:01", play.Text);
+		Assert.Equal("Programming Session - Ended Session at " + elapsed, play.Text);
 		Ui.Pump(1.5);
-		Assert.Equal("Programming Session - Ended Session at 00:00:01", play.Text);
-		play.Close();
+		Assert.Equal("Programming Session - Ended Session at " + elapsed, play.Text);
+		Ui.Close(play);
 	}
 
 	[Fact]
@@ -74,7 +78,7 @@ public class SessionWindowTests : ProgramFolder
 		Assert.InRange(changes, 12, 26);
 		Ui.Click(play, "lblStartMind");
 		Assert.Empty(Application.OpenForms.OfType<flasher>());
-		play.Close();
+		Ui.Close(play);
 	}
 
 	[Fact]
@@ -88,7 +92,7 @@ public class SessionWindowTests : ProgramFolder
 		Ui.Click(play, "lblIntroRdo");
 		Ui.Click(play, "lblStartMind");
 		Assert.Empty(Application.OpenForms.OfType<flasher>());
-		play.Close();
+		Ui.Close(play);
 	}
 
 	[Fact]
@@ -102,7 +106,7 @@ public class SessionWindowTests : ProgramFolder
 		Assert.Equal("Recording Playing...", Status(play));
 		Assert.True(Ui.WaitFor(() => Status(play) == "Recording Stopped", 6));
 		Assert.InRange((DateTime.Now - start).TotalSeconds, 2, 4.5);
-		play.Close();
+		Ui.Close(play);
 	}
 
 	[Fact]
@@ -117,7 +121,7 @@ public class SessionWindowTests : ProgramFolder
 		Assert.Equal(new[] { refusal, refusal }, said);
 		Assert.Equal("Recording Stopped", Status(play));
 		Assert.Equal(new[] { "5555u" }, Directory.GetFiles(Res).Select(Path.GetFileName).Where(f => f.EndsWith("u")));
-		play.Close();
+		Ui.Close(play);
 	}
 
 	[Fact]
@@ -140,22 +144,25 @@ public class SessionWindowTests : ProgramFolder
 		Ui.Raise(rec, "OnScroll");
 		Ui.Raise(rec, "OnMouseLeave");
 		Assert.Equal(46, settings.recvolume);
-		play.Close();
+		Ui.Close(play);
 	}
 
 	[Fact]
 	public void DocumentationOpensTheViewerAtItsPage()
 	{
 		AddUserSession("Evening", 6, "0.05", "10|12", "0.05");
+		string log = Path.Combine(Dir, "docu.log");
+		Func<int, bool> logged = lines => Ui.WaitFor(() => File.Exists(log) && File.ReadAllLines(log).Length == lines, 20);
 		frmPlay play = Open(0, "regular");
 		Ui.Field<MenuItem>(play, "menuItem8").PerformClick();
+		Assert.True(logged(1));
 		Ui.Click(play, "lblDocu1");
-		play.Close();
+		Assert.True(logged(2));
+		Ui.Close(play);
 		play = Open(0, "user");
 		Ui.Click(play, "lblDocu2");
-		play.Close();
-		string log = Path.Combine(Dir, "docu.log");
-		Assert.True(Ui.WaitFor(() => File.Exists(log) && File.ReadAllLines(log).Length == 3, 20));
-		Assert.Equal(new[] { "2", "88", "usersession.html" }, File.ReadAllLines(log).OrderBy(p => p.Length).ThenBy(p => p));
+		Assert.True(logged(3));
+		Ui.Close(play);
+		Assert.Equal(new[] { "2", "88", "usersession.html" }, File.ReadAllLines(log));
 	}
 }

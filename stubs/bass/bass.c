@@ -215,7 +215,9 @@ static void *record_loop(void *arg)
 		sf_close(sf);
 	int64_t done = 0; /* frames delivered */
 	for (;;) {
-		if (!record_freeing)
+		/* freed: one more block after stop, so the callback can close its file */
+		int freeing = record_freeing;
+		if (!freeing)
 			usleep(100000);
 		int n = block;
 		if (sf) {
@@ -229,7 +231,7 @@ static void *record_loop(void *arg)
 			}
 		}
 		done += n;
-		if (record_callback(buf, n * 4, record_user) == 0 || record_freeing)
+		if (record_callback(buf, n * 4, record_user) == 0 || freeing)
 			break;
 	}
 	free(in);

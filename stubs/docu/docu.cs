@@ -11,6 +11,7 @@ class docu
 		Console.WriteLine("Documentation page: " + page);
 		// the program starts it by a path joined with a backslash
 		string folder = Path.GetDirectoryName(typeof(docu).Assembly.Location.Replace('\\', '/'));
-		File.AppendAllText(Path.Combine(folder, "docu.log"), page + Environment.NewLine);
+		using (StreamWriter log = new StreamWriter(new FileStream(Path.Combine(folder, "docu.log"), FileMode.Append, FileAccess.Write, FileShare.ReadWrite)))
+			log.WriteLine(page);
 	}
 }
