@@ -32,6 +32,22 @@ public abstract class ProgramFolder
 		Environment.SetEnvironmentVariable("BASS_STUB_INPUT", null);
 	}
 
+	/// <summary>The session window of that row of the list, shown and loaded.</summary>
+	protected static Reprog.frmPlay Open(int index, string list)
+	{
+		Reprog.frmPlay play = new Reprog.frmPlay(index, list);
+		bool loaded = false;
+		play.Load += delegate { loaded = true; };
+		play.Show();
+		Assert.True(Ui.WaitFor(() => loaded, 10));
+		return play;
+	}
+
+	protected static string Status(Reprog.frmPlay play)
+	{
+		return Ui.Field<Label>(play, "lblRecStatus").Text;
+	}
+
 	/// <summary>A recording row, as the program keeps them, and its file in res.</summary>
 	protected static void AddRecording(string name, string file, double seconds)
 	{
@@ -155,10 +171,7 @@ public static class Ui
 	public static void Reset()
 	{
 		foreach (System.Windows.Forms.Timer timer in waiting)
-		{
-			if (timer.Enabled) Console.WriteLine("LEFTOVER");
 			timer.Stop();
-		}
 		waiting.Clear();
 	}
 

@@ -12,21 +12,6 @@ using Xunit;
 /// </summary>
 public class RecordingTests : ProgramFolder
 {
-	private static frmPlay Open(int index, string list)
-	{
-		frmPlay play = new frmPlay(index, list);
-		bool loaded = false;
-		play.Load += delegate { loaded = true; };
-		play.Show();
-		Assert.True(Ui.WaitFor(() => loaded, 10));
-		return play;
-	}
-
-	private static string Status(frmPlay play)
-	{
-		return Ui.Field<Label>(play, "lblRecStatus").Text;
-	}
-
 	private static ComboBox List(frmPlay play)
 	{
 		return Ui.Field<ComboBox>(play, "cboRecordings");

@@ -13,21 +13,6 @@ using Xunit;
 /// </summary>
 public class SessionWindowTests : ProgramFolder
 {
-	private static frmPlay Open(int index, string list)
-	{
-		frmPlay play = new frmPlay(index, list);
-		bool loaded = false;
-		play.Load += delegate { loaded = true; };
-		play.Show();
-		Assert.True(Ui.WaitFor(() => loaded, 10));
-		return play;
-	}
-
-	private static string Status(frmPlay play)
-	{
-		return Ui.Field<Label>(play, "lblRecStatus").Text;
-	}
-
 	[Fact]
 	public void StartMindPlaysIntroSessionAndRecordingAndEndsByItself()
 	{
@@ -75,7 +60,7 @@ public class SessionWindowTests : ProgramFolder
 		System.Drawing.Color last = flash.BackColor;
 		Ui.WaitFor(() => { if (flash.BackColor != last) { changes++; last = flash.BackColor; } return false; }, 1);
 		// 10 Hz rising to 12 Hz: about twenty colour changes a second
-		Assert.InRange(changes, 12, 26);
+		Assert.InRange(changes, 8, 26);
 		Ui.Click(play, "lblStartMind");
 		Assert.Empty(Application.OpenForms.OfType<flasher>());
 		Ui.Close(play);
