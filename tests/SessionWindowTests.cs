@@ -31,6 +31,39 @@ public class SessionWindowTests : ProgramFolder
 	}
 
 	[Fact]
+	public void AlertPlaysOnceAtTheSpecialTime()
+	{
+		AddUserSession("Evening", 8, "0.05", "10|12", "0.1");
+		AddRecording("[Alert] Wake gently", "5556u", 1);
+		frmPlay play = Open(0, "user");
+		Ui.Click(play, "lblIntroRdo");
+		Ui.Click(play, "lblStartMind");
+		Assert.True(Ui.WaitFor(() => Status(play) == "Recording Playing...", 6));
+		DateTime start = DateTime.Now;
+		// its own length of one second, not the loop length of six
+		Assert.True(Ui.WaitFor(() => Status(play) == "Recording Stopped", 4));
+		Assert.InRange((DateTime.Now - start).TotalSeconds, 0.5, 3);
+		Assert.StartsWith("Programming Session - 00:00:0", play.Text);
+		Ui.Close(play);
+	}
+
+	[Fact]
+	public void AlphaSessionsPickTheBeginProgrammingAlertAndThetaSessionsARecording()
+	{
+		AddRecording("Calm words", "5555u", 1);
+		AddRecording("[Alert] Begin Programming 2", "5556u", 1);
+		AddRecording("[Alert] Wake gently", "5557u", 1);
+		frmPlay alpha = Open(0, "regular");
+		Assert.Equal("[Alert] Begin Programming 2", Ui.Field<ComboBox>(alpha, "cboRecordings").Text);
+		Ui.Close(alpha);
+		frmPlay theta = Open(3, "regular");
+		// the list starts with an alert, which a theta session passes over
+		Assert.StartsWith("[Alert]", Ui.Field<ComboBox>(theta, "cboRecordings").Items[0].ToString());
+		Assert.Equal("Calm words", Ui.Field<ComboBox>(theta, "cboRecordings").Text);
+		Ui.Close(theta);
+	}
+
+	[Fact]
 	public void StartMindClickedAgainStopsTheSession()
 	{
 		AddUserSession("Evening", 6, "0.05", "10|12", "0.05");
