@@ -213,6 +213,7 @@ static void *record_loop(void *arg)
 	sf_count_t total = sf ? sf_readf_short(sf, in, info.frames) : 0;
 	if (sf)
 		sf_close(sf);
+	int from_file = in != NULL; /* else silence */
 	int64_t done = 0; /* frames delivered */
 	for (;;) {
 		/* freed: one more block after stop, so the callback can close its file */
@@ -220,9 +221,8 @@ static void *record_loop(void *arg)
 		if (!freeing)
 			usleep(100000);
 		int n = block;
-		if (sf) {
-			n = 0;
-			for (; n < block; n++) {
+		if (from_file) {
+			for (n = 0; n < block; n++) {
 				int64_t j = (int64_t)((double)(done + n) * info.samplerate / record_rate);
 				if (j >= total)
 					break;
