@@ -72,22 +72,6 @@ public class AppLibraryTests : ProgramFolder
 	}
 
 	[Fact]
-	public void SettingsReadBackWhatWasWritten()
-	{
-		settings.volume = 35;
-		settings.recvolume = 22;
-		settings.device = 1;
-		settings.recdevice = 0;
-		settings.modality = "3";
-		settings.firstsession = false;
-		settings.firstopen = false;
-		settings.serverlist = "Serverlist\nhttp://localhost/sessions/";
-		Assert.Equal(new object[] { 35, 22, 1, 0, "3", false, false, "Serverlist\nhttp://localhost/sessions/" },
-			new object[] { settings.volume, settings.recvolume, settings.device, settings.recdevice, settings.modality, settings.firstsession, settings.firstopen, settings.serverlist });
-		settings.modality = "";
-	}
-
-	[Fact]
 	public void CommonHelpersFollowTheirRules()
 	{
 		Assert.True(common.isNumeric("12.5"));

@@ -64,19 +64,19 @@ public abstract class ProgramFolder
 	}
 }
 
-/// <summary>16-bit PCM WAV files: a tone to write, and the samples to read back.</summary>
+/// <summary>16-bit stereo PCM WAV files: a tone to write, and the samples to read back.</summary>
 public static class Wav
 {
-	public static void Write(string path, double seconds, double amplitude, int channels = 2, double hertz = 440)
+	public static void Write(string path, double seconds, double amplitude, double hertz = 440)
 	{
 		int frames = (int)(seconds * 44100);
 		using (BinaryWriter w = new BinaryWriter(File.Create(path)))
 		{
-			w.Write("RIFF".ToCharArray()); w.Write(36 + frames * channels * 2); w.Write("WAVEfmt ".ToCharArray());
-			w.Write(16); w.Write((short)1); w.Write((short)channels); w.Write(44100); w.Write(44100 * channels * 2);
-			w.Write((short)(channels * 2)); w.Write((short)16); w.Write("data".ToCharArray()); w.Write(frames * channels * 2);
+			w.Write("RIFF".ToCharArray()); w.Write(36 + frames * 4); w.Write("WAVEfmt ".ToCharArray());
+			w.Write(16); w.Write((short)1); w.Write((short)2); w.Write(44100); w.Write(44100 * 4);
+			w.Write((short)4); w.Write((short)16); w.Write("data".ToCharArray()); w.Write(frames * 4);
 			for (int i = 0; i < frames; i++)
-				for (int c = 0; c < channels; c++)
+				for (int c = 0; c < 2; c++)
 					w.Write((short)(amplitude * 32767 * (hertz == 0 ? 1 : Math.Sin(2 * Math.PI * hertz * i / 44100))));
 		}
 	}

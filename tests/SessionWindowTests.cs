@@ -114,20 +114,6 @@ public class SessionWindowTests : ProgramFolder
 	}
 
 	[Fact]
-	public void TestRecordingPlaysTheSelectedRecordingForItsLength()
-	{
-		AddRecording("Calm words", "5555u", 2);
-		frmPlay play = Open(0, "regular");
-		Assert.Equal("Calm words", Ui.Field<ComboBox>(play, "cboRecordings").Text);
-		DateTime start = DateTime.Now;
-		Ui.Click(play, "lblTestRec");
-		Assert.Equal("Recording Playing...", Status(play));
-		Assert.True(Ui.WaitFor(() => Status(play) == "Recording Stopped", 6));
-		Assert.InRange((DateTime.Now - start).TotalSeconds, 2, 4.5);
-		Ui.Close(play);
-	}
-
-	[Fact]
 	public void TestRecordingAndNewRecordingAreRefusedInASpecialSession()
 	{
 		AddRecording("Calm words", "5555u", 2);

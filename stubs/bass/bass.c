@@ -13,7 +13,7 @@
 
 static stub_stream **streams;
 static int nstreams;
-static int master_volume = 100, music_volume = 100;
+static int master_volume = 100;
 static const char *devices[] = { "Stand-in speakers", "Stand-in headphones", NULL };
 static const char *record_devices[] = { "Stand-in input", NULL };
 
@@ -50,7 +50,6 @@ void *stub_open(const char *file, int flags)
 	s->rate = info.samplerate;
 	s->channels = info.channels;
 	s->flags = flags;
-	s->volume = 100;
 	streams = realloc(streams, (nstreams + 1) * sizeof *streams);
 	streams[nstreams++] = s;
 	return (void *)(intptr_t)nstreams;
@@ -102,7 +101,6 @@ static double position(stub_stream *s)
 int BASS_Init(int device, int freq, int flags, void *win) { return 1; }
 int BASS_Start(void) { return 1; }
 void BASS_Free(void) {}
-int BASS_ErrorGetCode(void) { return 0; }
 
 const char *BASS_GetDeviceDescription(int device)
 {
@@ -122,18 +120,7 @@ int BASS_SetVolume(int volume)
 
 int BASS_GetVolume(void) { return master_volume; }
 
-void BASS_SetGlobalVolumes(int musvol, int samvol, int strvol)
-{
-	if (musvol != -1)
-		music_volume = musvol;
-}
-
-void BASS_GetGlobalVolumes(int *musvol, int *samvol, int *strvol)
-{
-	if (musvol) *musvol = music_volume;
-	if (samvol) *samvol = 100;
-	if (strvol) *strvol = 100;
-}
+void BASS_SetGlobalVolumes(int musvol, int samvol, int strvol) {}
 
 void *BASS_StreamCreateFile(int mem, const char *file, int offset, int length, int flags)
 {
@@ -184,13 +171,7 @@ int BASS_ChannelStop(void *handle)
 
 int BASS_ChannelSetAttributes(void *handle, int freq, int volume, int pan)
 {
-	stub_stream *s = stub_get(handle);
-	if (!s)
-		return 0;
-	if (freq != -1) s->freq = freq;
-	if (volume != -1) s->volume = volume;
-	if (pan != -101) s->pan = pan;
-	return 1;
+	return stub_get(handle) != NULL;
 }
 
 /* recording: a thread hands 100 ms blocks of 16-bit stereo to the callback until it answers 0 */

@@ -13,7 +13,6 @@ typedef struct {
 	int rate, channels, flags;
 	int playing, loop;
 	double base, t0; /* seconds covered before t0, clock start */
-	int freq, volume, pan;
 } stub_stream;
 
 /* the program joins paths with backslashes: a copy with forward slashes, for libsndfile */
