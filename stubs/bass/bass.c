@@ -55,6 +55,19 @@ void *stub_open(const char *file, int flags)
 	return (void *)(intptr_t)nstreams;
 }
 
+void *stub_create(const char *file, int rate)
+{
+	SF_INFO info;
+	memset(&info, 0, sizeof info);
+	info.samplerate = rate;
+	info.channels = 2;
+	info.format = SF_FORMAT_WAV | SF_FORMAT_PCM_16;
+	char *path = stub_path(file);
+	SNDFILE *sf = sf_open(path, SFM_WRITE, &info);
+	free(path);
+	return sf;
+}
+
 stub_stream *stub_get(void *handle)
 {
 	intptr_t h = (intptr_t)handle;

@@ -18,6 +18,8 @@ typedef struct {
 /* the program joins paths with backslashes: a copy with forward slashes, for libsndfile */
 char *stub_path(const char *file);
 void *stub_open(const char *file, int flags);
+/* a 16-bit stereo PCM WAV file opened for writing (an SNDFILE *), or NULL */
+void *stub_create(const char *file, int rate);
 stub_stream *stub_get(void *handle);
 /* whole file as interleaved float frames at 'rate' with 'channels' channels; *frames gets the count */
 float *stub_decode(stub_stream *s, int rate, int channels, int64_t *frames);

@@ -1,7 +1,6 @@
 /* Stand-in for basswma.dll (libbasswma.so). There is no WMA codec here: the encoder writes
  * 16-bit stereo PCM WAV through libsndfile, and the WMA loader opens whatever libsndfile
  * reads, into the stream table of libbass.so. */
-#include <stdlib.h>
 #include <string.h>
 #include <sndfile.h>
 #include "bass.h"
@@ -13,15 +12,7 @@ void *BASS_WMA_StreamCreateFile(int mem, const char *file, int offset, int lengt
 
 void *BASS_WMA_EncodeOpenFile(int freq, int flags, int bitrate, const char *filename)
 {
-	SF_INFO info;
-	memset(&info, 0, sizeof info);
-	info.samplerate = freq;
-	info.channels = 2;
-	info.format = SF_FORMAT_WAV | SF_FORMAT_PCM_16;
-	char *path = stub_path(filename);
-	SNDFILE *sf = sf_open(path, SFM_WRITE, &info);
-	free(path);
-	return sf;
+	return stub_create(filename, freq);
 }
 
 int BASS_WMA_EncodeWrite(void *handle, const void *buffer, int length)

@@ -28,14 +28,7 @@ static int64_t total, written;
 
 int MixWrite_Init(const char *filename, MIXWRITECHAN *channels, int count)
 {
-	SF_INFO info;
-	memset(&info, 0, sizeof info);
-	info.samplerate = RATE;
-	info.channels = 2;
-	info.format = SF_FORMAT_WAV | SF_FORMAT_PCM_16;
-	char *path = stub_path(filename);
-	out = sf_open(path, SFM_WRITE, &info);
-	free(path);
+	out = stub_create(filename, RATE);
 	if (!out)
 		return 0;
 	sf_command(out, SFC_SET_CLIPPING, NULL, SF_TRUE);
