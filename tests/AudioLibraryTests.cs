@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Threading;
 using BASS_IO;
 using Xunit;
 
@@ -45,5 +46,24 @@ public class AudioLibraryTests : ProgramFolder
 		Assert.InRange(At(placed, 0.5, 0), 16380, 16386);
 		Assert.InRange(At(placed, 1.1, 1), 6550, 6556);
 		Assert.InRange(At(placed, 1.99, 0), 6550, 6556);
+	}
+
+	[Fact]
+	public void RecordingAtItsOwnRateIsFinishedWhenFreedRightAfterStop()
+	{
+		string input = Path.Combine(Dir, "input.wav"), file = Path.Combine(Res, "1234u");
+		Wav.Write(input, 0.5, 0.5);
+		Environment.SetEnvironmentVariable("BASS_STUB_INPUT", input);
+		record recorder = new record();
+		Assert.False(recorder.Init(3, file));
+		Assert.True(recorder.Init(-1, file));
+		recorder.RecordStart(22050, 0, 0);
+		Thread.Sleep(900);
+		recorder.stop();
+		recorder.Free();
+		int rate, channels;
+		// half a second of two channels at 22050 Hz
+		Assert.Equal(11025 * 2, Wav.Read(file, out rate, out channels).Length);
+		Assert.Equal(22050, rate);
 	}
 }

@@ -58,6 +58,11 @@ public class RecordingTests : ProgramFolder
 		int rate, channels;
 		Assert.Equal(Wav.Read(input, out rate, out channels), Wav.Read(file, out rate, out channels));
 		Assert.True(TestRecordingPlaysFor(play, 1));
+		// a second recording in the same window finds the input device still open
+		Ui.OnDialogs(Ui.Type("More words"), Ui.Answer("OK"));
+		Ui.Click(play, "lblRecord");
+		Assert.Equal("Now Recording...", Status(play));
+		Ui.Click(play, "lblRecord");
 		Ui.Close(play);
 	}
 

@@ -257,14 +257,13 @@ namespace BASS_IO
         [DllImport("bass.dll")]
         static extern IntPtr BASS_StreamCreateFile(bool mem, string file, Int32 offset, Int32 Length, Int32 flags);
         /// <summary>
-        /// Only the part after the last backslash is checked. A name ending in "wma" or "u" goes to
-        /// the WMA loader and anything else to BASS_StreamCreateFile. EndsWith is case-sensitive
-        /// here, so "A.WMA" takes the plain BASS path.
+        /// Only the part after the last backslash is checked. A name ending in "wma", in any case,
+        /// or in "u" goes to the WMA loader and anything else to BASS_StreamCreateFile.
         /// </summary>
         public IntPtr LoadStream(string filename)
         {
             string file = filename.Substring(filename.LastIndexOf(@"\") + 1);
-            if (file.EndsWith("wma") || file.EndsWith("u"))
+            if (file.EndsWith("wma", StringComparison.OrdinalIgnoreCase) || file.EndsWith("u"))
             {
                 return BASS_WMA_StreamCreateFile(false, filename, 0, 0, 0);
             }
@@ -280,7 +279,7 @@ namespace BASS_IO
         public IntPtr LoadStream(string filename, Flags flags)
         {
             string file = filename.Substring(filename.LastIndexOf(@"\") + 1);
-            if (file.EndsWith("wma") || file.EndsWith("u"))
+            if (file.EndsWith("wma", StringComparison.OrdinalIgnoreCase) || file.EndsWith("u"))
             {
                 return BASS_WMA_StreamCreateFile(false, filename, 0, 0, (int)flags);
             }

@@ -35,8 +35,8 @@ namespace BASS_IO
         private int chanNum = 0;
         private int currentChan = 0;
         /// <summary>
-        /// Setting this allocates a fresh empty array and drops any channels already added.
-        /// currentChan is not reset, so later AddChannel calls continue from the previous index.
+        /// Setting this allocates a fresh empty array and drops any channels already added, so
+        /// AddChannel starts again from the first slot.
         /// </summary>
         public int NumberOfChannels
         {
@@ -48,6 +48,7 @@ namespace BASS_IO
             {
                 chanNum = value;
                 mixArr = new MIXWRITECHAN[chanNum];
+                currentChan = 0;
             }
         }
         /// <summary>

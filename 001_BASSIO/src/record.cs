@@ -40,17 +40,22 @@ namespace BASS_IO
         /// </summary>
         private RecordCallBack RCB;
         private bool blnIsClosed = false;
+        private string strFilename;
         /// <summary>
-        /// The try/catch only turns managed exceptions into false. The results of the native record
-        /// and encoder calls are not checked. The encoder is opened at 44100 Hz with a bitrate of
-        /// 48000.
+        /// The try/catch turns managed exceptions into false, and so does a device that cannot be
+        /// initialised; one already initialised by an earlier recorder is used as it is. The input
+        /// and encoder results are not checked. The encoder is opened at 44100 Hz with a bitrate
+        /// of 48000.
         /// </summary>
         public bool Init(Int32 device, string filename)
         {
             try
             {
-            BASS_RecordInit(device);
+            // 14 is BASS_ERROR_ALREADY
+            if (BASS_RecordInit(device) == false && BASS_ErrorGetCode() != 14)
+                return false;
             BASS_RecordSetInput(device, 101);
+            strFilename = filename;
             enc = new WMA();
             enc.PrepareEncoder(44100, Flags.Default, 48000, filename);
             enc.SetTag(WMATags.Author, "Neuro-Programmer");
@@ -59,24 +64,48 @@ namespace BASS_IO
             }
             catch { return false; }
         }
+        /// <summary>
+        /// No callback comes after the recording is freed or stopped, so an encoder still open is
+        /// closed here.
+        /// </summary>
         public void Free()
         {
             BASS_RecordFree();
+            closeEncoder();
         }
         public void RecordStop(IntPtr handle)
         {
             BASS_ChannelStop(handle);
+            closeEncoder();
+        }
+        private void closeEncoder()
+        {
+            if (enc != null)
+            {
+                enc.Close();
+                enc = null;
+            }
         }
         /// <summary>
         /// Only sets a flag. The encoder is closed on the next callback, when writeFile sees the
-        /// flag.
+        /// flag, or by Free or RecordStop if they come first.
         /// </summary>
         public void stop()
         {
             blnIsClosed = true;
         }
+        /// <summary>
+        /// The encoder is opened again at the recording rate when that is not the 44100 Hz of Init.
+        /// </summary>
         public void RecordStart(Int32 freq, Int32 flags, Int32 user)
         {
+            if (freq != 44100)
+            {
+                enc.Close();
+                enc.PrepareEncoder(freq, Flags.Default, 48000, strFilename);
+                enc.SetTag(WMATags.Author, "Neuro-Programmer");
+                enc.SetTags();
+            }
             RCB = new RecordCallBack(writeFile);
             BASS_RecordStart(freq, flags, RCB, user);
         }
@@ -88,7 +117,7 @@ namespace BASS_IO
         {
             if (blnIsClosed == true)
             {
-                enc.Close();
+                closeEncoder();
                 return 0;
             }
             else
@@ -104,7 +133,7 @@ namespace BASS_IO
         {
             if (blnIsClosed == true)
             {
-                enc.Close();
+                closeEncoder();
                 return 0;
             }
             else

@@ -210,10 +210,9 @@ static void *record_loop(void *arg)
 	int from_file = in != NULL; /* else silence */
 	int64_t done = 0; /* frames delivered */
 	for (;;) {
-		/* freed: one more block after stop, so the callback can close its file */
-		int freeing = record_freeing;
-		if (!freeing)
-			usleep(100000);
+		usleep(100000);
+		if (record_freeing) /* freed: no block comes after that, as from a device */
+			break;
 		int n = block;
 		if (from_file) {
 			for (n = 0; n < block; n++) {
@@ -225,7 +224,7 @@ static void *record_loop(void *arg)
 			}
 		}
 		done += n;
-		if (record_callback(buf, n * 4, record_user) == 0 || freeing)
+		if (record_callback(buf, n * 4, record_user) == 0)
 			break;
 	}
 	free(in);
@@ -233,10 +232,21 @@ static void *record_loop(void *arg)
 	return NULL;
 }
 
-int BASS_RecordInit(int device) { return 1; }
+static int record_init, last_error;
+
+int BASS_ErrorGetCode(void) { return last_error; }
+
+/* the one input device is -1 (the default) or 0; it stays initialised until freed */
+int BASS_RecordInit(int device)
+{
+	last_error = device < -1 || device > 0 ? 23 /* BASS_ERROR_DEVICE */ : record_init ? 14 /* BASS_ERROR_ALREADY */ : 0;
+	record_init |= last_error == 0;
+	return last_error == 0;
+}
+
 int BASS_RecordSetInput(int input, int setting) { return 1; }
 
-void BASS_RecordFree(void)
+static void record_join(void)
 {
 	if (!recording)
 		return;
@@ -245,10 +255,15 @@ void BASS_RecordFree(void)
 	recording = 0;
 }
 
+void BASS_RecordFree(void)
+{
+	record_join();
+	record_init = 0;
+}
+
 void BASS_RecordStart(int freq, int flags, record_proc proc, int user)
 {
-	if (recording)
-		BASS_RecordFree();
+	record_join();
 	record_callback = proc;
 	record_rate = freq > 0 ? freq : 44100;
 	record_user = user;
