@@ -72,6 +72,19 @@ public class AppLibraryTests : ProgramFolder
 	}
 
 	[Fact]
+	public void ListFilesThatCannotBeReadAreKept()
+	{
+		string recordingsFile = Path.Combine(Dir, "recordings.xml"), sessionsFile = Path.Combine(Dir, "usersessions.xml");
+		File.WriteAllText(recordingsFile, "<RecordingsDS><recording><name>Calm words</name>");
+		File.WriteAllText(sessionsFile, "<SessionsDS><session><name>Morning</name>");
+		Ui.OnDialogs(Ui.Answer("OK"), Ui.Answer("OK"));
+		Assert.ThrowsAny<Exception>(() => new recordings());
+		Assert.ThrowsAny<Exception>(() => new usersessions());
+		Assert.Equal("<RecordingsDS><recording><name>Calm words</name>", File.ReadAllText(recordingsFile));
+		Assert.Equal("<SessionsDS><session><name>Morning</name>", File.ReadAllText(sessionsFile));
+	}
+
+	[Fact]
 	public void CommonHelpersFollowTheirRules()
 	{
 		Assert.True(common.isNumeric("12.5"));
@@ -80,6 +93,7 @@ public class AppLibraryTests : ProgramFolder
 		Assert.True(common.isPositiveInt("12"));
 		Assert.False(common.isPositiveInt("007"));
 		Assert.False(common.isPositiveInt("1.5"));
+		Assert.False(common.isPositiveInt(""));
 		Assert.Equal("Beginn...", common.CutText("Beginner's Session", 6));
 
 		string log = Path.Combine(Dir, "err.log");

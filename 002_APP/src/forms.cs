@@ -66,7 +66,7 @@ namespace APP
 			return true;
 		}
 		/// <summary>
-		/// Digits only with no leading zero, so "0" and "007" are false.
+		/// Digits only with no leading zero, so "0", "007" and "" are false.
 		/// </summary>
 		public static bool isPositiveInt(string str)
 		{
@@ -82,7 +82,7 @@ namespace APP
 				}
 			}
 
-			if (s[0] == '0')
+			if (s.Length == 0 || s[0] == '0')
 				return false;
 
 			return true;
@@ -257,6 +257,9 @@ namespace APP
 			int loadCount = 0;
 			intListNum = 0;
 			
+			// The old rows are disposed, not only removed, so their window handles are released.
+			foreach (Control old in panel.Controls.Cast<Control>().ToList())
+				old.Dispose();
 			panel.Controls.Clear();
 			
 			listaccess objList = new listaccess(list);
@@ -458,15 +461,16 @@ namespace APP
 		
 		/// <summary>
 		/// The DataSet is cleared first so a reread does not merge with rows already loaded. If the
-		/// XML cannot be read, an empty table is built and written out at once, so the file exists
-		/// from then on.
+		/// XML file is missing, an empty table is built and written out at once, so the file exists
+		/// from then on. A file that is there but cannot be read is left as it is, and the error
+		/// goes to the caller.
 		/// </summary>
 		private void ReadData()
 		{
 			ds.Clear();
 			try {
 				ds.ReadXml(System.Windows.Forms.Application.StartupPath + "\\recordings.xml");
-			} catch {
+			} catch (FileNotFoundException) {
 				System.Windows.Forms.MessageBox.Show("Could not find recordings.xml. New file is being created.");
 				MakeData();
 				write();

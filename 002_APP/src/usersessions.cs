@@ -268,7 +268,8 @@ namespace APP
 			{
 				ds.ReadXml(strXMLPath);
 			}
-			catch
+			// Only a missing file is made anew; one that is there but cannot be read is kept.
+			catch (FileNotFoundException)
 			{
 				MessageBox.Show("Could not find usersessions.xml. New file is being created.");
 				MakeData();
