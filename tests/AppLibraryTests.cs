@@ -72,6 +72,14 @@ public class AppLibraryTests : ProgramFolder
 	}
 
 	[Fact]
+	public void FortyMinuteDownloadOfNightSoundsPassesTheSizeCheck()
+	{
+		listaccess regular = new listaccess("regular");
+		Download(regular.GetFilename(12), 16407 * 1000);
+		Assert.True(regular.CheckFileKBs(Res + Path.DirectorySeparatorChar, 12));
+	}
+
+	[Fact]
 	public void ListFilesThatCannotBeReadAreKept()
 	{
 		string recordingsFile = Path.Combine(Dir, "recordings.xml"), sessionsFile = Path.Combine(Dir, "usersessions.xml");

@@ -218,7 +218,7 @@ namespace FILES {
 			listofSessions[counter,0] = "Advanced Session \r\n::THETA:: Binaural Tones, Modified Night Sounds Background." ; //we add to the current array.
 			listofSessions[counter,1] = "00:40:00" ;
 			listofSessions[counter,2] = "5123" ; 
-			listofSessions[counter,3] = "18751"; 
+			listofSessions[counter,3] = "16407"; 
 			listofSessions[counter,4] = "10"; 
 			listofSessions[counter,5] = "THETA";	
 			listofSessions[counter,6] = "6225" ;
