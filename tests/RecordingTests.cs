@@ -214,6 +214,11 @@ public class RecordingTests : ProgramFolder
 		Assert.True(play.Visible);
 		Ui.Close(play);
 
+		frmMixer unlisted = new frmMixer(-1, "regular", -1, 50);
+		Ui.OnDialogs(f => { description = Ui.Field<Label>(f, "lblDescription").Text; Ui.Press(f, "Close"); });
+		unlisted.ShowDialog();
+		Assert.Equal("", description);
+
 		play = Open(1, "special");
 		Ui.OnDialogs(f => { listEnabled = Ui.Field<ComboBox>(f, "cboRecordings").Enabled; Ui.Press(f, "Close"); });
 		Menu(play, "menuItem2");

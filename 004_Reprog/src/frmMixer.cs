@@ -22,7 +22,7 @@ namespace Reprog
 		private bool isWMA = false;
 		private bool special = false;
 		private bool activated = false;
-		private string strDescription;
+		private string strDescription = "";
 		private string strLength;
 		private string strFilename;
 		private string strType;
@@ -369,6 +369,8 @@ namespace Reprog
 						catch
 						{
 							MessageBox.Show(errors.NOWMAError);
+							btnExport.Enabled = true;
+							bass.Free();
 							return;
 						}
 						// The session is added at full gain.
@@ -385,6 +387,8 @@ namespace Reprog
 							catch
 							{
 								MessageBox.Show(errors.NOWMAError);
+								btnExport.Enabled = true;
+								bass.Free();
 								return;
 							}
 						}
@@ -397,6 +401,8 @@ namespace Reprog
 							catch
 							{
 								MessageBox.Show(errors.NOWMAError);
+								btnExport.Enabled = true;
+								bass.Free();
 								return;
 							}
 						}

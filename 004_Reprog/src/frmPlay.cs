@@ -1611,7 +1611,7 @@ namespace Reprog
 			if ((intIntroTimer > (fIntroLength - 7)) && (blnIntroFadeStarted == false))
 			{
 				// start fade
-				startFade(specFileStream, "intro", "down", 70, 100);
+				startFade(fileStream, "intro", "down", 70, 100);
 				blnIntroFadeStarted = true;
 			}
 
@@ -2389,6 +2389,15 @@ namespace Reprog
 		{
 			frmDevices frmD = new frmDevices("audio");
 			frmD.ShowDialog(this);
+			// The session or test playback is stopped first, since its streams go with BASS.
+			if (blnPlaying == true)
+			{
+				toggleStartMindPlay();
+			}
+			if (blnTestingRec == true)
+			{
+				toggleTestRec();
+			}
 			// BASS is freed and started again, so the device saved by the dialog takes effect.
 			bass.Free();
 			BASS_Init();
@@ -2397,10 +2406,16 @@ namespace Reprog
 		{
 			frmDevices frmD = new frmDevices("recording");
 			frmD.ShowDialog(this);
-			// The next new recording builds a fresh recorder with settings.recdevice.
+			// A running recording is stopped first, as on close. The next new recording builds a
+			// fresh recorder with settings.recdevice.
+			if (blnRecording == true)
+			{
+				toggleRecordNew();
+			}
 			if (blnHasRecorded == true && recorder != null)
 			{
 				recorder.Free();
+				blnHasRecorded = false;
 			}
 		}
 		private void button1_MouseLeave(object sender, System.EventArgs e)
