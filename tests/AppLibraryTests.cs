@@ -86,8 +86,8 @@ public class AppLibraryTests : ProgramFolder
 		File.WriteAllText(recordingsFile, "<RecordingsDS><recording><name>Calm words</name>");
 		File.WriteAllText(sessionsFile, "<SessionsDS><session><name>Morning</name>");
 		Ui.OnDialogs(Ui.Answer("OK"), Ui.Answer("OK"));
-		Assert.ThrowsAny<Exception>(() => new recordings());
-		Assert.ThrowsAny<Exception>(() => new usersessions());
+		Assert.Throws<System.Xml.XmlException>(() => new recordings());
+		Assert.Throws<System.Xml.XmlException>(() => new usersessions());
 		Assert.Equal("<RecordingsDS><recording><name>Calm words</name>", File.ReadAllText(recordingsFile));
 		Assert.Equal("<SessionsDS><session><name>Morning</name>", File.ReadAllText(sessionsFile));
 	}
