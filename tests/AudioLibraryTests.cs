@@ -39,8 +39,8 @@ public class AudioLibraryTests : ProgramFolder
 		Wav.Write(Path.Combine(Res, "1000"), 1, 0.5, 0);
 		Wav.Write(Path.Combine(Res, "2000"), 0.25, 0.4, 0);
 		Assert.Equal(1f, bass.GetLength(bass.LoadStream(Dir + "\\res\\1000")), 3);
-		IntPtr once = bass.LoadStream(Dir + "\\res\\1000", Flags.DecodeProgressive);
-		IntPtr looped = bass.LoadStream(Dir + "\\res\\2000", Flags.Loop | Flags.DecodeProgressive);
+		IntPtr once = bass.LoadStream(Dir + "\\res\\1000", Flags.Decode);
+		IntPtr looped = bass.LoadStream(Dir + "\\res\\2000", Flags.Loop | Flags.Decode);
 		short[] placed = Mix(m => m.AddChannel(once, 1, 0, 0, 0, 0, 0), m => m.AddChannel(looped, 0.5f, 1, 1, 0, 0, 0));
 		Assert.Equal(2 * 44100 * 2, placed.Length);
 		Assert.InRange(At(placed, 0.5, 0), 16380, 16386);

@@ -24,7 +24,7 @@ namespace BASS_IO
         ///<param name="device">Device: -1 for default device.</param>
         ///<param name="freq">Sample rate in Hz</param>
         ///<param name="flags">Flags: Combination of DeviceFlags enumeration</param>
-        ///<param name="stream">Stream handle - IntPtr.Zero for default stream.</param>
+        ///<param name="win">Window handle of the application - IntPtr.Zero for the current foreground window.</param>
         [DllImport("bass.dll")]
         static extern int BASS_Init(Int32 device, Int32 freq, Int32 flags, IntPtr win);
         /// <summary>
@@ -32,9 +32,9 @@ namespace BASS_IO
         /// here. Flags are cast to int, so several DeviceFlags values can be ORed together, for
         /// example Mono | Latency = 258.
         /// </summary>
-        public void Init(Int32 device, Int32 freq, DeviceFlags flags, IntPtr stream)
+        public void Init(Int32 device, Int32 freq, DeviceFlags flags, IntPtr win)
         {
-            BASS_Init(device, freq, (int)flags, stream);
+            BASS_Init(device, freq, (int)flags, win);
         }
 
         /// <summary>
@@ -159,8 +159,7 @@ namespace BASS_IO
         {
             get
             {
-                int volume = BASS_GetVolume();
-                return volume;
+                return BASS_GetVolume();
             }
             set
             {
@@ -208,7 +207,7 @@ namespace BASS_IO
         }
 
         /// <summary>
-        /// Gets the length of a hadnle in seconds
+        /// Gets the length of a handle in seconds
         ///</summary>
         [DllImport("bass.dll")]
         static extern float BASS_ChannelBytes2Seconds(IntPtr handle, Int64 pos);
@@ -305,7 +304,6 @@ namespace BASS_IO
         EightBits = 1,
         Mono = 2,
         ThreeDee = 4,
-        ThreeD = ThreeDee,
         LeaveVolume = 32,
         NoThread = 128,
         Latency = 256,
@@ -326,8 +324,7 @@ namespace BASS_IO
         Loop = 4,
         ThreeDee = 8,
         Software = 16,
-        Decode = 2097152, // BASS_STREAM_DECODE
-        DecodeProgressive = Decode
+        Decode = 2097152 // BASS_STREAM_DECODE
     }
 
     /// <summary>

@@ -365,7 +365,7 @@ namespace Reprog
 					{
 						try
 						{
-							fileStream = bass.LoadStream(filepaths.sessions + strFilename, Flags.DecodeProgressive);}
+							fileStream = bass.LoadStream(filepaths.sessions + strFilename, Flags.Decode);}
 						catch
 						{
 							MessageBox.Show(errors.NOWMAError);
@@ -382,7 +382,7 @@ namespace Reprog
 						{
 							try
 							{
-							fileStream = bass.WMA_LoadStream(filepaths.sessions + strFilename, Flags.Loop|Flags.DecodeProgressive);
+							fileStream = bass.WMA_LoadStream(filepaths.sessions + strFilename, Flags.Loop|Flags.Decode);
 							}
 							catch
 							{
@@ -396,7 +396,7 @@ namespace Reprog
 						{
 							try
 							{
-							fileStream = bass.LoadStream(filepaths.sessions + strFilename, Flags.Loop|Flags.DecodeProgressive);
+							fileStream = bass.LoadStream(filepaths.sessions + strFilename, Flags.Loop|Flags.Decode);
 							}
 							catch
 							{
@@ -418,12 +418,12 @@ namespace Reprog
 						// decSpecialTime. All others loop for decRecLoopLength.
 						if(cboRecordings.Text.IndexOf("[Alert]")!=-1)
 						{
-							specFileStream = bass.LoadStream(filepaths.recordings + arrRecordings[cboRecordings.SelectedIndex], Flags.DecodeProgressive);
+							specFileStream = bass.LoadStream(filepaths.recordings + arrRecordings[cboRecordings.SelectedIndex], Flags.Decode);
 							exporter.AddChannel(specFileStream, RecVolume * 0.01f,(float)decSpecialTime,(float)bass.GetLength(specFileStream),0,0,0);
 						}
 						else
 						{
-							specFileStream = bass.LoadStream(filepaths.recordings + arrRecordings[cboRecordings.SelectedIndex], Flags.Loop|Flags.DecodeProgressive);
+							specFileStream = bass.LoadStream(filepaths.recordings + arrRecordings[cboRecordings.SelectedIndex], Flags.Loop|Flags.Decode);
 							exporter.AddChannel(specFileStream, RecVolume * 0.01f,(float)decSpecialTime,(float)decRecLoopLength,0.8f,0.1f,10);
 						}
 					}

@@ -1131,7 +1131,7 @@ namespace Reprog
 		private void BASS_Init()
 		{
 			// open the audio device with the saved settings and apply the saved volume
-			bass.Init(settings.device, 44100, DeviceFlags.ThreeD | DeviceFlags.LeaveVolume | DeviceFlags.Latency, this.Handle);
+			bass.Init(settings.device, 44100, DeviceFlags.ThreeDee | DeviceFlags.LeaveVolume | DeviceFlags.Latency, this.Handle);
 			bass.Start();
 			// Both volumes start from the saved setting, 0..100.
 			bass.MasterVolume = settings.volume;
