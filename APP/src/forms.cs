@@ -56,7 +56,7 @@ namespace APP
 			{
 				if (s[i] > '9' | s[i] < '0')
 				{
-					if (s[i].ToString() != ".")
+					if (s[i] != '.')
 					{
 						return false;
 					}
@@ -76,7 +76,7 @@ namespace APP
 			int i = 0;
 			for (i = 0; i <= s.Length - 1; i++)
 			{
-				if (sVals.IndexOf(s[i].ToString()) == -1)
+				if (sVals.IndexOf(s[i]) == -1)
 				{
 					return false;
 				}
@@ -499,7 +499,7 @@ namespace APP
 		{
 			if (dt != null) {
 				System.Data.DataRow[] rows = dt.Select("name = '" + escapeChars(name) + "'");
-				for (int i = 0; i < rows.Length; i++) {
+				if (rows.Length > 0) {
 					return true;
 				}
 			}
@@ -654,7 +654,7 @@ namespace APP
 			while (i < 1) {
 				
 				arrRow[1] = rnd.Next(1000, 10000) + "u";
-				rtnstr = arrRow[1].ToString();
+				rtnstr = arrRow[1];
 				if (!File.Exists(System.Windows.Forms.Application.StartupPath + "\\res\\" + rtnstr))
 					i = 1;
 			}
@@ -692,7 +692,6 @@ namespace APP
 			
 			arrRow[0] = strNewName;
 			Random rnd = new Random();
-			arrRow[0] = strNewName;
 			
 			int i = 0;
 			while (i < 1) {
@@ -702,7 +701,7 @@ namespace APP
 				} else {
 					arrRow[1] = rnd.Next(1000, 10000) + "u";
 				}
-				rtnstr = arrRow[1].ToString();
+				rtnstr = arrRow[1];
 				if (!File.Exists(System.Windows.Forms.Application.StartupPath + "\\res\\" + rtnstr))
 					i = 1;
 			}

@@ -37,9 +37,9 @@ namespace APP
 		{
 			// Returns true on the first matching row; the comparison follows the table's
 			// CaseSensitive setting.
-			DataRow[] test = dt.Select("name = '" + escapeChars(name) + "'");
+			DataRow[] rows = dt.Select("name = '" + escapeChars(name) + "'");
 
-			foreach (DataRow workRow in test)
+			if (rows.Length > 0)
 			{
 				return true;
 			}
@@ -128,7 +128,6 @@ namespace APP
 		/// <param name="lstBox"></param>
 		public void fillListBox(ListBox lstBox)
 		{
-			int selIndex = lstBox.SelectedIndex;
 			lstBox.Items.Clear();
 
 			if (!blnDataRead)
@@ -166,7 +165,7 @@ namespace APP
 			// combo box throws.
 			if (cboBox.Items.Count > 0)
 			{
-				cboBox.SelectedIndex = (0);
+				cboBox.SelectedIndex = 0;
 			}
 		}
 
