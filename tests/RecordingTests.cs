@@ -101,7 +101,7 @@ public class RecordingTests : ProgramFolder
 			Speak(f, "Short", "Taken.");
 			Ui.Press(f, "Close");
 		}, Ui.Answer("OK"));
-		Menu(play, "Test");
+		Menu(play, "mnuTextToSpeech");
 		Assert.Equal("The name you entered is already taken, please try again.", said[1]);
 		Assert.Equal(new object[] { "Long", "Short" }, List(play).Items.Cast<object>());
 		Assert.Equal("Long", List(play).Text);
@@ -137,7 +137,7 @@ public class RecordingTests : ProgramFolder
 			shown = Ui.Field<ListBox>(f, "lstRecordings").Items.Cast<object>().ToArray();
 			Ui.Press(f, "Close");
 		}, Choose(source), Ui.Type("Calm words"), Ui.Answer("OK"), Ui.Type("Imported"));
-		Menu(play, "menuItem1");
+		Menu(play, "mnuManageRecordings");
 		Assert.Equal("The name you entered is already taken, please try again.", said[3]);
 		Assert.Equal(new object[] { "Calm words", "Imported" }, shown);
 		Assert.True(File.Exists(Path.Combine(Res, "import me.wav")));
@@ -156,7 +156,7 @@ public class RecordingTests : ProgramFolder
 			Ui.Field<Button>(f, "btnDelete").PerformClick();
 			Ui.Press(f, "Close");
 		}, Ui.Type("Renamed"), Ui.Answer("No"), Ui.Answer("Yes"));
-		Menu(play, "menuItem1");
+		Menu(play, "mnuManageRecordings");
 		Assert.Equal(new object[] { "Renamed" }, List(play).Items.Cast<object>());
 		Assert.Equal(new[] { "import me.wav" }, Directory.GetFiles(Res).Select(Path.GetFileName));
 		ListBox saved = new ListBox();
@@ -175,17 +175,17 @@ public class RecordingTests : ProgramFolder
 		object[] outputs = null, inputs = null;
 		int selected = -2;
 		Ui.OnDialogs(f => { ListBox l = Ui.Field<ListBox>(f, "lstDevices"); outputs = l.Items.Cast<object>().ToArray(); l.SelectedIndex = 1; Ui.Press(f, "OK"); });
-		Menu(play, "menuItem5");
+		Menu(play, "mnuAudioDevice");
 		Assert.Equal(new object[] { "Stand-in speakers", "Stand-in headphones" }, outputs);
 		Assert.Equal(1, settings.device);
 		Ui.OnDialogs(f => { ListBox l = Ui.Field<ListBox>(f, "lstDevices"); selected = l.SelectedIndex; l.SelectedIndex = 0; Ui.Press(f, "Cancel"); });
-		Menu(play, "menuItem5");
+		Menu(play, "mnuAudioDevice");
 		Assert.Equal(1, selected);
 		Assert.Equal(1, settings.device);
 		Assert.True(TestRecordingPlaysFor(play, 1));
 
 		Ui.OnDialogs(f => { ListBox l = Ui.Field<ListBox>(f, "lstDevices"); inputs = l.Items.Cast<object>().ToArray(); l.SelectedIndex = 0; Ui.Press(f, "OK"); });
-		Menu(play, "menuItem6");
+		Menu(play, "mnuRecordingDevice");
 		Assert.Equal(new object[] { "Stand-in input" }, inputs);
 		Assert.Equal(0, settings.recdevice);
 		Ui.Close(play);
@@ -206,7 +206,7 @@ public class RecordingTests : ProgramFolder
 			Ui.Press(f, "Begin Export!");
 			Ui.Press(f, "Close");
 		}, Ui.Answer("OK"));
-		Menu(play, "menuItem2");
+		Menu(play, "mnuExport");
 		Assert.Equal("Beginner's Session ::ALPHA:: Binaural Tones, Modified Train Background.", description);
 		Assert.Equal("00:35:00", length);
 		Assert.True(listEnabled);
@@ -221,7 +221,7 @@ public class RecordingTests : ProgramFolder
 
 		play = Open(1, "special");
 		Ui.OnDialogs(f => { listEnabled = Ui.Field<ComboBox>(f, "cboRecordings").Enabled; Ui.Press(f, "Close"); });
-		Menu(play, "menuItem2");
+		Menu(play, "mnuExport");
 		Assert.False(listEnabled);
 		Ui.Close(play);
 	}

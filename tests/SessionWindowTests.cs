@@ -158,7 +158,7 @@ public class SessionWindowTests : ProgramFolder
 		string log = Path.Combine(Dir, "docu.log");
 		Func<int, bool> logged = lines => Ui.WaitFor(() => File.Exists(log) && File.ReadAllLines(log).Length == lines, 20);
 		frmPlay play = Open(0, "regular");
-		Ui.Field<MenuItem>(play, "menuItem8").PerformClick();
+		Ui.Field<MenuItem>(play, "mnuDocumentation").PerformClick();
 		Assert.True(logged(1));
 		Ui.Click(play, "lblDocu1");
 		Assert.True(logged(2));

@@ -42,12 +42,12 @@ namespace Reprog
 		private int SelectedRecordingIndex;
 		private int RecVolume;
 		private int bytesExported = 0;
-		private System.Windows.Forms.Button button1;
+		private System.Windows.Forms.Button btnClose;
 		private System.Windows.Forms.Button btnStop;
 		private int lngFileLength;
 		private string newFileName;
 		private System.Windows.Forms.GroupBox groupBox1;
-		private System.Windows.Forms.Label label1;
+		private System.Windows.Forms.Label lblSelectedRecording;
 		private System.Windows.Forms.SaveFileDialog saveFileDialog1;
 		private AxVBOLock.AxLockIt axLockIt1;
 		private bool blnIsRegistered;
@@ -134,9 +134,9 @@ namespace Reprog
 			this.progressBar1 = new System.Windows.Forms.ProgressBar();
 			this.tmrExp = new System.Windows.Forms.Timer(this.components);
 			this.btnStop = new System.Windows.Forms.Button();
-			this.button1 = new System.Windows.Forms.Button();
+			this.btnClose = new System.Windows.Forms.Button();
 			this.groupBox1 = new System.Windows.Forms.GroupBox();
-			this.label1 = new System.Windows.Forms.Label();
+			this.lblSelectedRecording = new System.Windows.Forms.Label();
 			this.saveFileDialog1 = new System.Windows.Forms.SaveFileDialog();
 			this.axLockIt1 = new AxVBOLock.AxLockIt();
 			this.groupBox1.SuspendLayout();
@@ -207,25 +207,25 @@ namespace Reprog
 			this.btnStop.Text = "Stop";
 			this.btnStop.Click += new System.EventHandler(this.btnStop_Click);
 			// 
-			// button1
+			// btnClose
 			// 
-			this.button1.BackColor = System.Drawing.Color.LightSteelBlue;
-			this.button1.Cursor = System.Windows.Forms.Cursors.Hand;
-			this.button1.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-			this.button1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.button1.Location = new System.Drawing.Point(322, 62);
-			this.button1.Name = "button1";
-			this.button1.Size = new System.Drawing.Size(120, 40);
-			this.button1.TabIndex = 6;
-			this.button1.Text = "Close";
-			this.button1.Click += new System.EventHandler(this.button1_Click);
+			this.btnClose.BackColor = System.Drawing.Color.LightSteelBlue;
+			this.btnClose.Cursor = System.Windows.Forms.Cursors.Hand;
+			this.btnClose.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+			this.btnClose.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
+			this.btnClose.Location = new System.Drawing.Point(322, 62);
+			this.btnClose.Name = "btnClose";
+			this.btnClose.Size = new System.Drawing.Size(120, 40);
+			this.btnClose.TabIndex = 6;
+			this.btnClose.Text = "Close";
+			this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
 			// 
 			// groupBox1
 			// 
 			this.groupBox1.BackColor = System.Drawing.Color.WhiteSmoke;
 			this.groupBox1.Controls.Add(this.btnExport);
 			this.groupBox1.Controls.Add(this.btnStop);
-			this.groupBox1.Controls.Add(this.button1);
+			this.groupBox1.Controls.Add(this.btnClose);
 			this.groupBox1.Font = new System.Drawing.Font("Microsoft Sans Serif", 3.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.groupBox1.Location = new System.Drawing.Point(-10, 176);
 			this.groupBox1.Name = "groupBox1";
@@ -233,13 +233,13 @@ namespace Reprog
 			this.groupBox1.TabIndex = 7;
 			this.groupBox1.TabStop = false;
 			// 
-			// label1
+			// lblSelectedRecording
 			// 
-			this.label1.Location = new System.Drawing.Point(74, 78);
-			this.label1.Name = "label1";
-			this.label1.Size = new System.Drawing.Size(108, 16);
-			this.label1.TabIndex = 8;
-			this.label1.Text = "Selected Recording:";
+			this.lblSelectedRecording.Location = new System.Drawing.Point(74, 78);
+			this.lblSelectedRecording.Name = "lblSelectedRecording";
+			this.lblSelectedRecording.Size = new System.Drawing.Size(108, 16);
+			this.lblSelectedRecording.TabIndex = 8;
+			this.lblSelectedRecording.Text = "Selected Recording:";
 			// 
 			// axLockIt1
 			// 
@@ -256,7 +256,7 @@ namespace Reprog
 			this.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(224)), ((System.Byte)(224)), ((System.Byte)(226)));
 			this.ClientSize = new System.Drawing.Size(440, 285);
 			this.Controls.Add(this.axLockIt1);
-			this.Controls.Add(this.label1);
+			this.Controls.Add(this.lblSelectedRecording);
 			this.Controls.Add(this.groupBox1);
 			this.Controls.Add(this.progressBar1);
 			this.Controls.Add(this.lblLength);
@@ -349,13 +349,13 @@ namespace Reprog
 			{
 				saveFileDialog1.Filter = "WAV File (*.wav)|*.wav";
 				DialogResult oDiryes = this.saveFileDialog1.ShowDialog(this);
-				newFileName = saveFileDialog1.FileName.ToString();
+				newFileName = saveFileDialog1.FileName;
 				if(oDiryes == DialogResult.OK)
 				{
 					btnExport.Enabled = false;
 					bass = new BASS();
 					// init BASS
-					bass.Init(-2,44100, 0, IntPtr.Zero);
+					bass.Init(-2,44100, DeviceFlags.Default, IntPtr.Zero);
 					// create a mixwrite object
 					exporter = new mixwrite();
 					exporter.NumberOfChannels = 2;
@@ -419,7 +419,7 @@ namespace Reprog
 						if(cboRecordings.Text.IndexOf("[Alert]")!=-1)
 						{
 							specFileStream = bass.LoadStream(filepaths.recordings + arrRecordings[cboRecordings.SelectedIndex], Flags.Decode);
-							exporter.AddChannel(specFileStream, RecVolume * 0.01f,(float)decSpecialTime,(float)bass.GetLength(specFileStream),0,0,0);
+							exporter.AddChannel(specFileStream, RecVolume * 0.01f,(float)decSpecialTime,bass.GetLength(specFileStream),0,0,0);
 						}
 						else
 						{
@@ -439,7 +439,7 @@ namespace Reprog
 						// looped import plays for iLength minutes rather than once. Example:
 						// iLength 30 and a 600 s stream (10 min) give a multiplier of 3, so the
 						// expected size is three times the stream's bytes.
-						float time_multiplier = (float)iLength / ((float)(bass.GetLength(fileStream))/60);
+						float time_multiplier = iLength / (bass.GetLength(fileStream)/60);
 						
 						lngFileLength = (int) (bass.GetLengthInBytes(fileStream) * time_multiplier);
 
@@ -501,7 +501,7 @@ namespace Reprog
 			CloseFile();
 		}
 
-		private void button1_Click(object sender, System.EventArgs e)
+		private void btnClose_Click(object sender, System.EventArgs e)
 		{
 			this.Close();
 		}

@@ -129,25 +129,25 @@ namespace Reprog
 		private System.Windows.Forms.Label lblVol;
 		private System.Windows.Forms.ToolTip toolTip1;
 		private System.Windows.Forms.PictureBox pictureBox1;
-		private System.Windows.Forms.Button button1;
+		private System.Windows.Forms.Button btnTools;
 		private System.Windows.Forms.ContextMenu contextMenu1;
-		private System.Windows.Forms.MenuItem Test;
-		private System.Windows.Forms.MenuItem menuItem1;
-		private System.Windows.Forms.MenuItem menuItem2;
-		private System.Windows.Forms.MenuItem menuItem3;
+		private System.Windows.Forms.MenuItem mnuTextToSpeech;
+		private System.Windows.Forms.MenuItem mnuManageRecordings;
+		private System.Windows.Forms.MenuItem mnuExport;
+		private System.Windows.Forms.MenuItem mnuSeparator1;
 		private System.Windows.Forms.ImageList imgTools;
 		private System.Windows.Forms.ImageList imgRdoTitles;
 		private System.Windows.Forms.Label lblRdoTextSkipIntro;
 		private System.Windows.Forms.Label lblRdoTextScreenFlashing;
 		private System.Windows.Forms.Label lblRdoTextModRec;
-		private System.Windows.Forms.MenuItem menuItem4;
-		private System.Windows.Forms.MenuItem menuItem5;
-		private System.Windows.Forms.MenuItem menuItem6;
+		private System.Windows.Forms.MenuItem mnuSeparator2;
+		private System.Windows.Forms.MenuItem mnuAudioDevice;
+		private System.Windows.Forms.MenuItem mnuRecordingDevice;
 		private System.Windows.Forms.Label lblVolumeRec;
 		private System.Windows.Forms.Panel pnlVolumeRec;
 		private System.Windows.Forms.TrackBar tkVolumeRec;
-		private System.Windows.Forms.MenuItem menuItem7;
-		private System.Windows.Forms.MenuItem menuItem8;
+		private System.Windows.Forms.MenuItem mnuSeparator3;
+		private System.Windows.Forms.MenuItem mnuDocumentation;
 
 		/// <summary>
 		/// An index of -1 skips the list lookup. The session fields then keep their defaults, and
@@ -261,18 +261,18 @@ namespace Reprog
 			this.tmrFade = new System.Windows.Forms.Timer(this.components);
 			this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
 			this.pictureBox1 = new System.Windows.Forms.PictureBox();
-			this.button1 = new System.Windows.Forms.Button();
+			this.btnTools = new System.Windows.Forms.Button();
 			this.imgTools = new System.Windows.Forms.ImageList(this.components);
 			this.contextMenu1 = new System.Windows.Forms.ContextMenu();
-			this.menuItem2 = new System.Windows.Forms.MenuItem();
-			this.menuItem3 = new System.Windows.Forms.MenuItem();
-			this.Test = new System.Windows.Forms.MenuItem();
-			this.menuItem1 = new System.Windows.Forms.MenuItem();
-			this.menuItem4 = new System.Windows.Forms.MenuItem();
-			this.menuItem5 = new System.Windows.Forms.MenuItem();
-			this.menuItem6 = new System.Windows.Forms.MenuItem();
-			this.menuItem7 = new System.Windows.Forms.MenuItem();
-			this.menuItem8 = new System.Windows.Forms.MenuItem();
+			this.mnuExport = new System.Windows.Forms.MenuItem();
+			this.mnuSeparator1 = new System.Windows.Forms.MenuItem();
+			this.mnuTextToSpeech = new System.Windows.Forms.MenuItem();
+			this.mnuManageRecordings = new System.Windows.Forms.MenuItem();
+			this.mnuSeparator2 = new System.Windows.Forms.MenuItem();
+			this.mnuAudioDevice = new System.Windows.Forms.MenuItem();
+			this.mnuRecordingDevice = new System.Windows.Forms.MenuItem();
+			this.mnuSeparator3 = new System.Windows.Forms.MenuItem();
+			this.mnuDocumentation = new System.Windows.Forms.MenuItem();
 			this.lblRdoTextScreenFlashing = new System.Windows.Forms.Label();
 			this.lblRdoTextModRec = new System.Windows.Forms.Label();
 			this.pnlVolumeRec = new System.Windows.Forms.Panel();
@@ -592,21 +592,21 @@ namespace Reprog
 			this.pictureBox1.TabIndex = 22;
 			this.pictureBox1.TabStop = false;
 			// 
-			// button1
+			// btnTools
 			// 
-			this.button1.BackColor = System.Drawing.Color.AliceBlue;
-			this.button1.Cursor = System.Windows.Forms.Cursors.Hand;
-			this.button1.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
-			this.button1.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.button1.ImageIndex = 0;
-			this.button1.ImageList = this.imgTools;
-			this.button1.Location = new System.Drawing.Point(404, 284);
-			this.button1.Name = "button1";
-			this.button1.Size = new System.Drawing.Size(90, 24);
-			this.button1.TabIndex = 23;
-			this.button1.Click += new System.EventHandler(this.button1_Click);
-			this.button1.MouseEnter += new System.EventHandler(this.button1_MouseEnter);
-			this.button1.MouseLeave += new System.EventHandler(this.button1_MouseLeave);
+			this.btnTools.BackColor = System.Drawing.Color.AliceBlue;
+			this.btnTools.Cursor = System.Windows.Forms.Cursors.Hand;
+			this.btnTools.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
+			this.btnTools.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.btnTools.ImageIndex = 0;
+			this.btnTools.ImageList = this.imgTools;
+			this.btnTools.Location = new System.Drawing.Point(404, 284);
+			this.btnTools.Name = "btnTools";
+			this.btnTools.Size = new System.Drawing.Size(90, 24);
+			this.btnTools.TabIndex = 23;
+			this.btnTools.Click += new System.EventHandler(this.btnTools_Click);
+			this.btnTools.MouseEnter += new System.EventHandler(this.btnTools_MouseEnter);
+			this.btnTools.MouseLeave += new System.EventHandler(this.btnTools_MouseLeave);
 			// 
 			// imgTools
 			// 
@@ -617,66 +617,66 @@ namespace Reprog
 			// contextMenu1
 			// 
 			this.contextMenu1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-																						 this.menuItem2,
-																						 this.menuItem3,
-																						 this.Test,
-																						 this.menuItem1,
-																						 this.menuItem4,
-																						 this.menuItem5,
-																						 this.menuItem6,
-																						 this.menuItem7,
-																						 this.menuItem8});
+																						 this.mnuExport,
+																						 this.mnuSeparator1,
+																						 this.mnuTextToSpeech,
+																						 this.mnuManageRecordings,
+																						 this.mnuSeparator2,
+																						 this.mnuAudioDevice,
+																						 this.mnuRecordingDevice,
+																						 this.mnuSeparator3,
+																						 this.mnuDocumentation});
 			// 
-			// menuItem2
+			// mnuExport
 			// 
-			this.menuItem2.Index = 0;
-			this.menuItem2.Text = "Export To WAV";
-			this.menuItem2.Click += new System.EventHandler(this.menuItem2_Click);
+			this.mnuExport.Index = 0;
+			this.mnuExport.Text = "Export To WAV";
+			this.mnuExport.Click += new System.EventHandler(this.mnuExport_Click);
 			// 
-			// menuItem3
+			// mnuSeparator1
 			// 
-			this.menuItem3.Index = 1;
-			this.menuItem3.Text = "-";
+			this.mnuSeparator1.Index = 1;
+			this.mnuSeparator1.Text = "-";
 			// 
-			// Test
+			// mnuTextToSpeech
 			// 
-			this.Test.Index = 2;
-			this.Test.Text = "Text-To-Speech Recorder";
-			this.Test.Click += new System.EventHandler(this.TextToSpeech_Click);
+			this.mnuTextToSpeech.Index = 2;
+			this.mnuTextToSpeech.Text = "Text-To-Speech Recorder";
+			this.mnuTextToSpeech.Click += new System.EventHandler(this.TextToSpeech_Click);
 			// 
-			// menuItem1
+			// mnuManageRecordings
 			// 
-			this.menuItem1.Index = 3;
-			this.menuItem1.Text = "Manage Recordings/Alerts";
-			this.menuItem1.Click += new System.EventHandler(this.menuItem1_Click);
+			this.mnuManageRecordings.Index = 3;
+			this.mnuManageRecordings.Text = "Manage Recordings/Alerts";
+			this.mnuManageRecordings.Click += new System.EventHandler(this.mnuManageRecordings_Click);
 			// 
-			// menuItem4
+			// mnuSeparator2
 			// 
-			this.menuItem4.Index = 4;
-			this.menuItem4.Text = "-";
+			this.mnuSeparator2.Index = 4;
+			this.mnuSeparator2.Text = "-";
 			// 
-			// menuItem5
+			// mnuAudioDevice
 			// 
-			this.menuItem5.Index = 5;
-			this.menuItem5.Text = "Set Audio Device";
-			this.menuItem5.Click += new System.EventHandler(this.menuItem5_Click);
+			this.mnuAudioDevice.Index = 5;
+			this.mnuAudioDevice.Text = "Set Audio Device";
+			this.mnuAudioDevice.Click += new System.EventHandler(this.mnuAudioDevice_Click);
 			// 
-			// menuItem6
+			// mnuRecordingDevice
 			// 
-			this.menuItem6.Index = 6;
-			this.menuItem6.Text = "Set Recording Device";
-			this.menuItem6.Click += new System.EventHandler(this.menuItem6_Click);
+			this.mnuRecordingDevice.Index = 6;
+			this.mnuRecordingDevice.Text = "Set Recording Device";
+			this.mnuRecordingDevice.Click += new System.EventHandler(this.mnuRecordingDevice_Click);
 			// 
-			// menuItem7
+			// mnuSeparator3
 			// 
-			this.menuItem7.Index = 7;
-			this.menuItem7.Text = "-";
+			this.mnuSeparator3.Index = 7;
+			this.mnuSeparator3.Text = "-";
 			// 
-			// menuItem8
+			// mnuDocumentation
 			// 
-			this.menuItem8.Index = 8;
-			this.menuItem8.Text = "Documentation";
-			this.menuItem8.Click += new System.EventHandler(this.menuItem8_Click);
+			this.mnuDocumentation.Index = 8;
+			this.mnuDocumentation.Text = "Documentation";
+			this.mnuDocumentation.Click += new System.EventHandler(this.mnuDocumentation_Click);
 			// 
 			// lblRdoTextScreenFlashing
 			// 
@@ -802,7 +802,7 @@ namespace Reprog
 			this.Controls.Add(this.lblVolumeRec);
 			this.Controls.Add(this.lblRdoTextModRec);
 			this.Controls.Add(this.lblRdoTextScreenFlashing);
-			this.Controls.Add(this.button1);
+			this.Controls.Add(this.btnTools);
 			this.Controls.Add(this.pnlVol);
 			this.Controls.Add(this.lblVol);
 			this.Controls.Add(this.lblScreenFlashing);
@@ -1025,17 +1025,17 @@ namespace Reprog
 			this.pictureBox1.Size = new System.Drawing.Size(506, 314);
 			this.pictureBox1.TabIndex = 22;
 			this.pictureBox1.TabStop = false;
-			// button1
-			this.button1.BackColor = System.Drawing.Color.AliceBlue;
-			this.button1.Cursor = System.Windows.Forms.Cursors.Hand;
-			this.button1.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
-			this.button1.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.button1.ImageIndex = 0;
-			this.button1.ImageList = this.imgTools;
-			this.button1.Location = new System.Drawing.Point(404, 284);
-			this.button1.Name = "button1";
-			this.button1.Size = new System.Drawing.Size(90, 24);
-			this.button1.TabIndex = 23;
+			// btnTools
+			this.btnTools.BackColor = System.Drawing.Color.AliceBlue;
+			this.btnTools.Cursor = System.Windows.Forms.Cursors.Hand;
+			this.btnTools.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
+			this.btnTools.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.btnTools.ImageIndex = 0;
+			this.btnTools.ImageList = this.imgTools;
+			this.btnTools.Location = new System.Drawing.Point(404, 284);
+			this.btnTools.Name = "btnTools";
+			this.btnTools.Size = new System.Drawing.Size(90, 24);
+			this.btnTools.TabIndex = 23;
 			// imgTools
 			this.imgTools.ImageSize = new System.Drawing.Size(88, 21);
 			this.imgTools.TransparentColor = System.Drawing.Color.Transparent;
@@ -1537,10 +1537,9 @@ namespace Reprog
 					try{
 						// separate the string into different files
                         IntPtr otherFileStream;
-						string strNameOne = strIntroFilename;
 						// The "|" check above guarantees at least two names. Any names after the
 						// second are ignored.
-						string[] arrNames = strNameOne.Split(Convert.ToChar("|"));
+						string[] arrNames = strIntroFilename.Split('|');
 
 						try
 						{
@@ -1551,7 +1550,6 @@ namespace Reprog
 							// opened here only to read its length. It is played later by loading
 							// strFileIntro2 again.
 							fIntroLength = bass.GetLength(fileStream) + bass.GetLength(otherFileStream);
-                            otherFileStream = IntPtr.Zero;
 							strFileIntro2 = arrNames[1];
 							blnMultipleIntroFiles = true;
 						}
@@ -1658,7 +1656,7 @@ namespace Reprog
 			//
 
 			// get the length of the session
-			fSessionLength = (float)bass.GetLength(fileStream);
+			fSessionLength = bass.GetLength(fileStream);
 			// sets to zero so the session informer has reset information for the new session
 			intSessPlayTimer = 0;
 			// begin the timer
@@ -1919,7 +1917,7 @@ namespace Reprog
 			{
 				fRecordingLength = (float)decRecLoopLength;
 			}else{
-				fRecordingLength = (float)bass.GetLength(stream);
+				fRecordingLength = bass.GetLength(stream);
 			}
 			setRecStatusPlay();
 			intRecSessionTimer = 0;
@@ -1937,7 +1935,7 @@ namespace Reprog
 			intRecSessionTimer++;
 
 			// begins fade
-			if (((decimal)intRecSessionTimer > (decRecLoopLength - 10)) && (blnRecordingFadeStarted == false))
+			if ((intRecSessionTimer > (decRecLoopLength - 10)) && (blnRecordingFadeStarted == false))
 			{
 				// only starts fade if we aren't testing the recording
 				if (blnTestingRec == false)
@@ -1998,7 +1996,7 @@ namespace Reprog
 			intRecTimer = intSessPlayTimer;
 
 			// has the special time passed?
-			if ((decimal)intRecTimer >= decSpecialTime)
+			if (intRecTimer >= decSpecialTime)
 			{
 				// load the recording
 				try
@@ -2337,17 +2335,17 @@ namespace Reprog
 		}
 
 		// Context Menu
-		private void menuItem8_Click(object sender, System.EventArgs e)
+		private void mnuDocumentation_Click(object sender, System.EventArgs e)
 		{
 			OpenDocumentation("2");
 		}
-		private void button1_Click(object sender, System.EventArgs e)
+		private void btnTools_Click(object sender, System.EventArgs e)
 		{
 			// The menu is shown relative to the button, offset up and to the left.
-			contextMenu1.Show(button1, new Point(-50, -40));
+			contextMenu1.Show(btnTools, new Point(-50, -40));
 			cboRecordings.Focus();
 		}
-		private void menuItem2_Click(object sender, System.EventArgs e)
+		private void mnuExport_Click(object sender, System.EventArgs e)
 		{
 			// The mixer gets the current recording selection and the live RecVolume.
 			frmMixer frmMix = new frmMixer(intListIndex, strListType, cboRecordings.SelectedIndex, RecVolume);
@@ -2378,14 +2376,14 @@ namespace Reprog
 			frmTTS.ShowDialog(this);
 			RefreshCBORec();
 		}
-		private void menuItem1_Click(object sender, System.EventArgs e)
+		private void mnuManageRecordings_Click(object sender, System.EventArgs e)
 		{
 			// Manage recordings
 			frmManagerec frmManage = new frmManagerec(rc);
 			frmManage.ShowDialog(this);
 			RefreshCBORec();
 		}
-		private void menuItem5_Click(object sender, System.EventArgs e)
+		private void mnuAudioDevice_Click(object sender, System.EventArgs e)
 		{
 			frmDevices frmD = new frmDevices("audio");
 			frmD.ShowDialog(this);
@@ -2402,7 +2400,7 @@ namespace Reprog
 			bass.Free();
 			BASS_Init();
 		}
-		private void menuItem6_Click(object sender, System.EventArgs e)
+		private void mnuRecordingDevice_Click(object sender, System.EventArgs e)
 		{
 			frmDevices frmD = new frmDevices("recording");
 			frmD.ShowDialog(this);
@@ -2418,13 +2416,13 @@ namespace Reprog
 				blnHasRecorded = false;
 			}
 		}
-		private void button1_MouseLeave(object sender, System.EventArgs e)
+		private void btnTools_MouseLeave(object sender, System.EventArgs e)
 		{
-			this.button1.ImageIndex = 0;
+			this.btnTools.ImageIndex = 0;
 		}
-		private void button1_MouseEnter(object sender, System.EventArgs e)
+		private void btnTools_MouseEnter(object sender, System.EventArgs e)
 		{
-			this.button1.ImageIndex = 1;
+			this.btnTools.ImageIndex = 1;
 		}
 		private void OpenDocumentation(string page)
 		{
